@@ -30,8 +30,10 @@ public static class Host {
 	
 	private static void Layout (int index) {
 		scene = index;
-		game = index == 1 ? new GameScene(mazeSize, enemyCount) : null;
-		if(index != 1){
+		game = null;
+		if(index == 1){
+			game = new GameScene(mazeSize, enemyCount);
+		}else{
 			AudioPlayScene sound = GameScene.Add<AudioPlayScene>(index == 0 ? "intro" : "outro");
 			sound.clip = GameScene.Clip(sound.gameObject.name + " clip", 2f);
 			sound.sceneToLoad = index == 0 ? 1 : 0;

@@ -28,7 +28,7 @@ public class Object {
 		return (T)clones[original];
 	}
 	
-	private static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> clones){
+	private static void Copy(GameObject source, Transform parent, Dictionary<Object, Object> clones){
 		GameObject copy = new GameObject(source.name);
 		copy.tag = source.tag;
 		copy.SetActive(source.activeSelf);
@@ -49,7 +49,6 @@ public class Object {
 		foreach(Transform child in source.transform.children){
 			Copy(child.gameObject, copy.transform, clones);
 		}
-		return copy;
 	}
 	
 	private static void Repoint(Object clone, Dictionary<Object, Object> clones){
