@@ -31,7 +31,7 @@ public class Columbarium : MonoBehaviour {
 	private void HideObjectsComplete(){
 		dpadCanvas.SetActive(false);
 		for(int i = 0; i<hiddenObjectsOnComplete.Length; i++){
-			hiddenObjectsOnComplete[i].gameObject.SetActive(false);
+			hiddenObjectsOnComplete[i].SetActive(false);
 		}
 	}
 	

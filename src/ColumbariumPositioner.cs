@@ -26,7 +26,7 @@ public class ColumbariumPositioner : MonoBehaviour {
 		
 		// Cell y grows downward, so it is negated.
 		columbarium.position =
-			 (Vector2)(new Vector2(x*constructor.tileSize, y*-constructor.tileSize) + initialPos); // mengatur posisi
+			 new Vector2(x*constructor.tileSize, y*-constructor.tileSize) + initialPos; // mengatur posisi
 		
 	}
 	

@@ -45,7 +45,7 @@ public class EnemySpawner : MonoBehaviour {
 		GameObject go;
 		go = Instantiate(enemyPrefab);
 		// Forces the clone active, in case the prefab is stored inactive.
-		go.gameObject.SetActive(true);
+		go.SetActive(true);
 		return go;
 	}
 

@@ -37,7 +37,7 @@ public class LabyrinthConstructor : MonoBehaviour { // berisi class pembentuk la
 			for(int y=0;y<sizeY;y++){
 				MazeTile tile =CreateTile();
 				// Grid y grows downward, so world y is negated.
-				tile.transform.position = (Vector2)(new Vector2(x*tileSize, y*-tileSize) + initialPos);
+				tile.transform.position = new Vector2(x*tileSize, y*-tileSize) + initialPos;
 				
 				if(x==sizeX-1){ // jika sizeX adalah tile terakhir kolom, maka dinding tile atas disembunyikan. hal sebaliknya akan terjadi
 					// The extra right column keeps only its left wall, which forms the maze's

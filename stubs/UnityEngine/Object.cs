@@ -96,10 +96,6 @@ public class GameObject : Object {
 		Engine.objects.Add(this);
 	}
 	
-	public GameObject gameObject {
-		get { return this; }
-	}
-	
 	public bool activeSelf {
 		get { return active; }
 	}
