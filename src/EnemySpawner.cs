@@ -42,8 +42,7 @@ public class EnemySpawner : MonoBehaviour {
 	}
 	
 	public GameObject SpawnEnemy(){
-		GameObject go;
-		go = Instantiate(enemyPrefab);
+		GameObject go = Instantiate(enemyPrefab);
 		// Forces the clone active, in case the prefab is stored inactive.
 		go.SetActive(true);
 		return go;

@@ -63,9 +63,7 @@ public class LabyrinthConstructor : MonoBehaviour { // berisi class pembentuk la
 	}
 	
 	private MazeTile CreateTile(){ //membuat gameobject prefab tile
-		MazeTile go; 
-		go = Instantiate(prefabTile);
-		return go;
+		return Instantiate(prefabTile);
 	}
 	
 	private void CheckMazeCell(){ // mencatat dinding tiap cell ke log

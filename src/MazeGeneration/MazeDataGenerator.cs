@@ -177,8 +177,7 @@ public class MazeDataGenerator : MonoBehaviour { // ketentuan pembentuk grid
 	private void PopulateCells(){
 		for(int x=0;x<gridX;x++){
 			for(int y=0;y<gridY;y++){
-				MazeCell mz = new MazeCell();
-				mazeCells[x,y]=mz;
+				mazeCells[x,y]=new MazeCell();
 			}
 		}
 	}
@@ -199,8 +198,7 @@ public class MazeDataGenerator : MonoBehaviour { // ketentuan pembentuk grid
 				if(leftCell != null && leftCell.wallRight != null){ // cek peresmian wall kiri/kanan tile dlm bentuk NULL/object
 					mz.wallLeft = leftCell.wallRight;
 				}else{
-					VerticallWall wall = new VerticallWall();
-					mz.wallLeft= wall;
+					mz.wallLeft= new VerticallWall();
 				}
 				// This cell lies right of its left wall, so it is linked as the right side.
 				mz.wallLeft.Link(mz,false); // membuat object variable wallLeft
@@ -218,8 +216,7 @@ public class MazeDataGenerator : MonoBehaviour { // ketentuan pembentuk grid
 				if(rightCell != null && rightCell.wallLeft != null){ // cek peresmian wall kanan/kiri tile dlm bentuk NULL/object
 					mz.wallRight = rightCell.wallLeft;
 				}else{
-					VerticallWall wall = new VerticallWall();
-					mz.wallRight = wall;
+					mz.wallRight = new VerticallWall();
 				}
 				// This cell lies left of its right wall.
 				mz.wallRight.Link(mz,true); // membuat object variable wallRight
@@ -238,8 +235,7 @@ public class MazeDataGenerator : MonoBehaviour { // ketentuan pembentuk grid
 				if(topCell !=null && topCell.wallDown != null){ // cek peresmian wall atas/bawah tile dlm bentuk NULL/object
 					mz.wallUp = topCell.wallDown;
 				}else{
-					HorizontalWall wall = new HorizontalWall();
-					mz.wallUp = wall;
+					mz.wallUp = new HorizontalWall();
 				}
 				// This cell is below its up wall.
 				mz.wallUp.Link(mz,false); // membuat object variable wallUp
@@ -257,8 +253,7 @@ public class MazeDataGenerator : MonoBehaviour { // ketentuan pembentuk grid
 				if(botCell !=null && botCell.wallUp != null){
 					mz.wallDown = botCell.wallUp;
 				}else{
-					HorizontalWall wall = new HorizontalWall();
-					mz.wallDown = wall;
+					mz.wallDown = new HorizontalWall();
 				}
 				
 				// This cell is above its down wall.
