@@ -17,7 +17,7 @@ public class Columbarium : MonoBehaviour {
 			// Stops the player so the pad can no longer move them after it is hidden.
 			characterMovement.movementDirection = Vector2.zero;
 			DestroyAllEnemy();
-			// The finish animation presumably calls ShowFog.
+			// The finish animation's event calls ShowFog.
 			animator.SetTrigger("finish");
 		}
 	}

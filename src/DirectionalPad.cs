@@ -24,7 +24,7 @@ public class DirectionalPad : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Presumably bound to button release, so the player stops.
+	/// Zeroes the direction, so the player stops.
 	/// </summary>
 	public void Stop(){
 		movement.movementDirection = Vector2.zero;
